@@ -2,7 +2,7 @@ namespace FT.TradingBL
 {
     public class User
     {
-        public string UserCode = string.Empty;
+        public string UserCode;
         public string NewsVendorId = string.Empty;
         public UserInfo UserInfo = new UserInfo();
     }
