@@ -121,7 +121,7 @@ public class TemplateView : FT.BasePage, System.Web.SessionState.IRequiresSessio
         catch (Exception ex)
         {
             ErrorLog.WriteLog("TemplateView.aspx", "CreateScripList", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
-            objScripList = null;
+            objScripList = new Collection<Scrip>();
         }
         return objScripList;
     }
@@ -276,8 +276,9 @@ public class TemplateView : FT.BasePage, System.Web.SessionState.IRequiresSessio
                 }
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            ErrorLog.WriteLog("TemplateView.aspx", "AssignColIdAndColumnName", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
         }
     }
     private string GetColumnWidth(string[] strWidthArr, string strID)
@@ -288,12 +289,12 @@ public class TemplateView : FT.BasePage, System.Web.SessionState.IRequiresSessio
             strColWidth = CommonMethods.FindValue(strWidthArr, strID);
             if (strColWidth.Trim().Length == 0)
             {
-                strColWidth = "Remove=60|Action=180|TrendIndicator=60|1=45|43=60|32=50|31=130|34=65|33=75|35=70|2=70|3=70|5=70|6=70|8=70|9=75|73=80|74=80|75=65|77=65|78=65|76=65|79=80|88=45|99=75|80=65|81=110|82=110|380=150|393=110|1001=280|1003=75|40=45|499=160";
+                strColWidth = "70";
             }
         }
         catch (Exception)
         {
-            strColWidth = "Remove=60|Action=180|TrendIndicator=60|1=45|43=60|32=50|31=130|34=65|33=75|35=70|2=70|3=70|5=70|6=70|8=70|9=75|73=80|74=80|75=65|77=65|78=65|76=65|79=80|88=45|99=75|80=65|81=110|82=110|380=150|393=110|1001=280|1003=75|40=45|499=160";
+            strColWidth = "70";
         }
         return strColWidth;
     }
