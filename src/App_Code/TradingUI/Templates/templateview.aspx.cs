@@ -59,19 +59,19 @@ public class TemplateView : FT.BasePage, System.Web.SessionState.IRequiresSessio
 
                     if (Request.QueryString["profName"] != null)
                     {
-                        hidProfName.Value = Request.QueryString["profName"].ToString().Trim().ToUpper();
+                        hidProfName.Value = Request.QueryString["profName"].Trim().ToUpper();
                     }
                     if (Request.QueryString["tempName"] != null)
                     {
-                        hidTempName.Value = Request.QueryString["tempName"].ToString().Trim().ToUpper();
+                        hidTempName.Value = Request.QueryString["tempName"].Trim().ToUpper();
                     }
                     if (Request.QueryString["profId"] != null)
                     {
-                        hidProfId.Value = Request.QueryString["profId"].ToString();
+                        hidProfId.Value = Request.QueryString["profId"];
                     }
                     if (Request.QueryString["ProfileString"] != null)
                     {
-                        hidScripDet.Value = Request.QueryString["ProfileString"].ToString().Split(',')[1];
+                        hidScripDet.Value = Request.QueryString["ProfileString"].Split(',')[1];
                     }
                 }
             }
@@ -256,7 +256,7 @@ public class TemplateView : FT.BasePage, System.Web.SessionState.IRequiresSessio
                 gvRow.Cells[index].Text = strColNames[index];
                 gvRow.Cells[index].Width = Unit.Pixel(Convert.ToInt32(GetColumnWidth(strColWidth, strColIds[index])));
                 gvRow.Cells[index].Style.Add("white-space", "nowrap");
-                if (Convert.ToString(gvRow.Cells[index].Text) == "News".ToString())
+                if (gvRow.Cells[index].Text == "News")
                 {
                     if (ConfigManager.CONST_NEWS_ALLOWED == "OFF")
                     {
@@ -267,7 +267,7 @@ public class TemplateView : FT.BasePage, System.Web.SessionState.IRequiresSessio
                         gvRow.Cells[index].Visible = false;
                     }
                 }
-                if (Convert.ToString(gvRow.Cells[index].Text) == "Alert".ToString())
+                if (gvRow.Cells[index].Text == "Alert")
                 {
                     if (ConfigManager.CONST_ALERT_ALLOWED == "OFF")
                     {
