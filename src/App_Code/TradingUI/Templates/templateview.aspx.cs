@@ -88,9 +88,7 @@ public class TemplateView : FT.BasePage, System.Web.SessionState.IRequiresSessio
     #region Methods
     private Collection<Scrip> CreateScripList(string strScripDet)
     {
-        Scrip lookupDets = null;
         Collection<Scrip> objScripList = new Collection<Scrip>();
-        Collection<Scrip> includedScripsLookup = null;
         try
         {
             string[] strScripInfo = strScripDet.Split("$".ToCharArray());
@@ -102,14 +100,13 @@ public class TemplateView : FT.BasePage, System.Web.SessionState.IRequiresSessio
 
                     string strMarketSegmentId = strScripDetail[0];
                     string strTokenNo = strScripDetail[1];
-                    includedScripsLookup = null;
                     string mapSegmentId = CommonMethods.ConvertToMappedSegmentId(strMarketSegmentId);
 
-                    lookupDets = new Scrip();
+                    Scrip lookupDets = new Scrip();
                     lookupDets.TokenNo = Convert.ToInt32(strTokenNo);
                     lookupDets.MarketSegmentId = Convert.ToInt32(strMarketSegmentId);
                     lookupDets.MapMarketSegmentId = Convert.ToInt32(mapSegmentId);
-                    includedScripsLookup = Scrip.GetLookupFromDb(
+                    Collection<Scrip> includedScripsLookup = Scrip.GetLookupFromDb(
                         SessionManager.GetLoggedinUser.UserInfo.OMConString, lookupDets);
                     if (includedScripsLookup.Count > 0)
                     {
@@ -229,13 +226,7 @@ public class TemplateView : FT.BasePage, System.Web.SessionState.IRequiresSessio
     {
         try
         {
-            string[] strCol = strAssignedCols.Split(chPipeDelimiter);
-            System.Collections.Generic.List<string> strColList = new System.Collections.Generic.List<string>();
-            for (int i = 0; i < strCol.Length; i++)
-            {
-                strColList.Add(strCol[i]);
-            }
-            return strColList.IndexOf(strColId);
+            return Array.IndexOf(strAssignedCols.Split(chPipeDelimiter), strColId);
         }
         catch (Exception)
         {
@@ -322,9 +313,8 @@ public class TemplateView : FT.BasePage, System.Web.SessionState.IRequiresSessio
         if (hidTempName.Value == "-1")
             hidTempName.Value = "";
         Template objTemplate = new Template(objUser.UserInfo.WEBADMINConString, objUser.UserCode, 3, hidTempName.Value);
-        FT.TradingBL.Profile objProfile = null;
         Collection<Scrip> colScripList = CreateScripList(hidScripDet.Value.Trim());
-        objProfile = new FT.TradingBL.Profile();
+        FT.TradingBL.Profile objProfile = new FT.TradingBL.Profile();
         objProfile.ProfileName = hidProfName.Value;
         objProfile.ProfileId = hidProfId.Value;
 
