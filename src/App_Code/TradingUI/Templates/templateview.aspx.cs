@@ -94,7 +94,7 @@ public class TemplateView : FT.BasePage, System.Web.SessionState.IRequiresSessio
             string[] strScripInfo = strScripDet.Split("$".ToCharArray());
             foreach (string strScrip in strScripInfo)
             {
-                string[] strScripDetail = strScrip.Split("|".ToCharArray());
+                string[] strScripDetail = strScrip.Split(chPipeDelimiter);
                 if (strScripDetail.Length > 1)
                 {
 
@@ -206,15 +206,15 @@ public class TemplateView : FT.BasePage, System.Web.SessionState.IRequiresSessio
     {
         try
         {
-            DataTable charTable = new DataTable();
+            DataTable dtTable = new DataTable();
             string[] strcol = strAssignedCols.Split(chPipeDelimiter);
 
             for (int count = 0; count < strcol.Length; count++)
             {
-                charTable.Columns.Add(strcol[count]);
+                dtTable.Columns.Add(strcol[count]);
             }
 
-            return charTable;
+            return dtTable;
         }
         catch (Exception ex)
         {
